@@ -1,0 +1,6 @@
+namespace LORMEZA.Data.Pool.BinaryFileProvider
+{
+    public class BinaryFile
+    {
+    }
+}
