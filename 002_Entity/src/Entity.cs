@@ -6,6 +6,11 @@ namespace Entity
     [Serializable()]
     public partial class product : LORMEZA.Entity.Core.EntityBase
     {
+        private string _name;
+        private float _price;
+        private System.Boolean _is_public;
+        private string _description;
+        private DateTime _pda;
         
         /// <summary>
         /// Parameterless constructor leaves every field at its default (null strings, 0 price,
@@ -101,6 +106,8 @@ namespace Entity
     [Serializable()]
     public partial class shoporder : LORMEZA.Entity.Core.EntityBase
     {
+        private float _totalvalue;
+        private DateTime _created;
         
         public shoporder()
         {

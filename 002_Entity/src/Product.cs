@@ -6,6 +6,11 @@ namespace Entity
     [Serializable()]
     public partial class Product : EntityBase 
     {
+        private System.String _name;
+        private System.Single _price;
+        private System.Boolean _ispublic;
+        private System.String _description;
+        private System.DateTime _pda;
      
         public Product()
         {

@@ -6,6 +6,8 @@ namespace Entity
     [Serializable()]
     public partial class SQLITEADMIN_QUERIES: EntityBase 
     {
+        private System.String _name;
+        private System.String _sql;
      
         /// <summary>
         /// Parameterless constructor, which the [Serializable] attribute does not itself require.

@@ -6,6 +6,8 @@ namespace Entity
     [Serializable()]
     public partial class ShopOrder : EntityBase 
     {
+        private System.Single _totalvalue;
+        private System.DateTime _created;
      
         public ShopOrder()
         {

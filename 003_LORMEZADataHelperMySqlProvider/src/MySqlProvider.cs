@@ -11,7 +11,7 @@ namespace LORMEZA.Data.Helper.MySqlProvider
 
 		#region DBProvider 成员
 
-        public override string GetParameterSeparator()
+        public string GetParameterSeparator()
         {
             // Parameter names in generated SQL are prefixed with "?".
             return "?";
@@ -59,7 +59,7 @@ namespace LORMEZA.Data.Helper.MySqlProvider
 			// Backticks quote the table name so reserved words and spaces work; "limit 0,1"
 			// fetches at most one row, since only the column schema is needed. The name itself is
 			// not escaped.
-			return DataSchema.GetColumns(connection, new MySqlDataAdapter(), new MySqlCommand(), tableName, "Select * FROM `{0}` limit 0,1");
+			return DataSchema.GetColumns(connection, () => new MySqlDataAdapter(), () => new MySqlCommand(), tableName, "Select * FROM `{0}` limit 0,1");
 		}
 
 		#endregion

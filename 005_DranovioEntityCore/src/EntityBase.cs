@@ -1,15 +1,39 @@
 using System;
 
-namespace Dranovio.Entity.Core
+namespace LORMEZA.Entity.Core
 {
     [Serializable]
     public abstract class EntityBase:IComparable
     {
-        protected Int32 _id;
+        // -1 marks an entity that has no number yet; Accesser.Add gives it one.
+        protected Int32 _id = -1;
         public Int32 Id
         {
             get { return _id; }
             set { _id = value; }
+        }
+
+        /// <summary>
+        /// The record's key: the same value as Id.
+        /// </summary>
+        public Int32 Identity
+        {
+            get { return _id; }
+            set { _id = value; }
+        }
+
+        /// <summary>
+        /// Reads or writes a public property by name; a written value is converted to the
+        /// property's type, so text read back from a file can be set directly.
+        /// </summary>
+        public object this[string name]
+        {
+            get { return GetType().GetProperty(name).GetValue(this, null); }
+            set
+            {
+                System.Reflection.PropertyInfo property = GetType().GetProperty(name);
+                property.SetValue(this, Convert.ChangeType(value, property.PropertyType), null);
+            }
         }
 
         /// <summary>

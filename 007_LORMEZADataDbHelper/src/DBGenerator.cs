@@ -99,11 +99,40 @@ namespace LORMEZA.Data.DbHelper
         /// </summary>
         /// <param name="tableName"></param>
         /// <param name="parameters"></param>
-        /// <returns></returns>
+        /// <returns>表已建成时为true</returns>
         public static bool CreateTable(string tableName, DbParameter[] parameters)
         {
-            // Always returns false; no table is created and both arguments are ignored.
-            return false;
+            // One column for each parameter: its name, its DbType and, where set, its Size, quoted
+            // with the configured provider's symbols.
+            string[] columns = new string[parameters.Length];
+            for (int i = 0; i < parameters.Length; i++)
+            {
+                columns[i] = DbSymbol.LeftSymbol + parameters[i].ParameterName + DbSymbol.RightSymbol + " "
+                    + ColumnType(parameters[i]);
+            }
+            DBProcessor.ExecuteNonQuery("CREATE TABLE " + DbSymbol.LeftSymbol + tableName + DbSymbol.RightSymbol
+                + " (" + string.Join(", ", columns) + ")");
+            return System.Array.IndexOf(GetTableNames(), tableName) >= 0;
+        }
+
+        private static string ColumnType(DbParameter parameter)
+        {
+            switch (parameter.DbType)
+            {
+                case DbType.Boolean: return "BIT";
+                case DbType.Byte: case DbType.SByte: case DbType.Int16: return "SMALLINT";
+                case DbType.Int32: case DbType.UInt16: return "INT";
+                case DbType.Int64: case DbType.UInt32: case DbType.UInt64: return "BIGINT";
+                case DbType.Single: return "REAL";
+                case DbType.Double: return "FLOAT";
+                case DbType.Currency: case DbType.Decimal: case DbType.VarNumeric: return "DECIMAL(18,4)";
+                case DbType.Date: return "DATE";
+                case DbType.Time: return "TIME";
+                case DbType.DateTime: case DbType.DateTime2: case DbType.DateTimeOffset: return "DATETIME";
+                case DbType.Binary: case DbType.Object: return parameter.Size > 0 ? "VARBINARY(" + parameter.Size + ")" : "BLOB";
+                case DbType.AnsiStringFixedLength: case DbType.StringFixedLength: return "CHAR(" + (parameter.Size > 0 ? parameter.Size : 1) + ")";
+                default: return parameter.Size > 0 ? "VARCHAR(" + parameter.Size + ")" : "TEXT";
+            }
         }
     }
 }

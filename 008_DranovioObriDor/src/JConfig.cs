@@ -101,10 +101,8 @@ namespace Dranovio.ObriDor
 
         private string GetConfigPath()
         {
-            string tempConfigUrl = j_configurl;
-            tempConfigUrl.Replace('~', ' ');
-            tempConfigUrl.Replace('/', '\\');
-            return tempConfigUrl;
+            // Drops the leading "~/" so the path is relative to the application base directory.
+            return j_configurl.Replace("~/", "").Replace('/', Path.DirectorySeparatorChar);
         }
 
         /// <summary>

@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using LORMEZA.Data.Helper;
+using LORMEZA.Data.DbHelper;
 using Ader.TemplateEngine;
 using System.Data;
 

@@ -11,9 +11,9 @@ namespace LORMEZA.Config
         public static string GetAbsolutePathByConfigUrl(string configurl)
         {
             StringBuilder sb = new StringBuilder(configurl);
-            // The leading "~" becomes a space so Path.Combine treats "~/Config/X.config" as a
-            // relative path under the base directory.
-            sb.Replace('~', ' ');
+            // The leading "~/" is dropped so Path.Combine treats "~/Config/X.config" as a relative
+            // path under the base directory, the same file that MapPath gives in a request.
+            sb.Replace("~/", "");
 
             sb.Replace('/', '\\');
 

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using LORMEZA.Data.Helper;
+using LORMEZA.Data.DbHelper;
 
 using LORMEZA.Entity.Core;
 using LORMEZA.Data.Pool;

@@ -11,7 +11,7 @@ namespace LORMEZA.Data.DbHelper.Provider
     /// </summary>
     public class DataSchema
     {
-        public static string[] GetTableNames(DbConnection connection, string[] RestrictionValues)
+        public static string[] GetTableNames(DbConnection connection, params string[] RestrictionValues)
         {
             List<string> list = new List<string>();
             try

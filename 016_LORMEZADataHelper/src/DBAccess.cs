@@ -4,6 +4,7 @@ using System.Data.Common;
 using System.Collections.Generic;
 using LORMEZA.Config;
 using LORMEZA.Data.Helper.Provider;
+using Jobject = LORMEZA.Data.DbHelper.Provider.Jobject;
 
 namespace LORMEZA.Data.Helper
 {

@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Data;
 using System.Data.Common;
+using Jobject = LORMEZA.Data.DbHelper.Provider.Jobject;
 namespace LORMEZA.Data.Helper.Provider
 {
     /// <summary>

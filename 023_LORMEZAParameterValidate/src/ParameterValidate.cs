@@ -121,7 +121,7 @@ namespace LORMEZA.ParameterValidate
         /// </summary>
         /// <param name="msg">自定义消息</param>
         /// <returns>是否可以继续验证</returns>
-        public ParameterValidate IsNumber(string msg)
+        public ParameterValidate IsNumber(string msg = null)
         {
             // The custom message is resolved before the call, so the inner GetMessage always
             // receives a non-empty msg and the generic regex text is never used.
@@ -311,7 +311,7 @@ namespace LORMEZA.ParameterValidate
         /// <param name="length">字符指定长度</param>
         /// <param name="msg">错误提示</param>
         /// <returns>是否可以继续验证</returns>
-        public ParameterValidate LengthIsSpecified(int length, string msg)
+        public ParameterValidate LengthIsSpecified(int length, string msg = null)
         {
             if (!this.Status)
             {

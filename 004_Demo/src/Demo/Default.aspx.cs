@@ -58,7 +58,7 @@ namespace Demo
         else
         {
           //取出将要修改的实体
-          Entity.Client client = LORMEZA.Data.Accesser<Entity.Client>.List.Find(c => c.Identity.Equals(hfd.Value));
+          Entity.Client client = LORMEZA.Data.Accesser<Entity.Client>.List.Find(c => c.Identity.ToString().Equals(hfd.Value));
 
           client.FirstName = txt_fn.Text;
           client.LastName = txt_ln.Text;

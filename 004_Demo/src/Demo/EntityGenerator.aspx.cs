@@ -24,7 +24,7 @@ namespace Demo
                 {
                     Directory.CreateDirectory(Server.MapPath("/Entity/"));
                 }
-                Dictionary<string, string> codes = CodeGenerator.GetCodes();
+                Dictionary<string, string> codes = LORMEZA.CodeGenerator.CodeGenerator.GetCodes();
 
                 foreach (KeyValuePair<string, string> item in codes)
                 {

@@ -25,7 +25,7 @@ namespace Demo
     {
       LORMEZA.Data.Accesser<Entity.Client>.Add(new Entity.Client() { FirstName = txt_fn.Text, LastName = txt_ln.Text });
       Response.Write("<script>alert('添加成功！');");
-      Response.Redirect("list.aspx");
+      Response.Redirect("List.aspx");
     }
   }
 }

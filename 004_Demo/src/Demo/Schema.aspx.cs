@@ -15,7 +15,12 @@ namespace Demo
 
         protected void Page_Load(object sender, EventArgs e)
         {
-            DataTable dt = DBConnection.GetDbConnection().GetSchema();
+            DataTable dt;
+            using (var connection = DBConnection.GetDbConnection())
+            {
+                connection.Open();
+                dt = connection.GetSchema();
+            }
 
             GridView1.DataSource = dt;
             GridView1.DataBind();

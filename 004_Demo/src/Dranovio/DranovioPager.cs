@@ -129,7 +129,7 @@ namespace Dranovio
       {
         if (Request.QueryString["Page"] != null)
         {
-          if (!ParameterValidate.Create(Request.QueryString["Page"]).IsNumber().Status)
+          if (ParameterValidate.Create(Request.QueryString["Page"]).IsNumber().Status)
           {
             int p = Convert.ToInt32(Request.QueryString["Page"]);
             if (p >= 1 && p <= TotalPage)
