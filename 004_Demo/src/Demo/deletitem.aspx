@@ -1,0 +1,8 @@
+<%@ Page Language="C#" AutoEventWireup="true" Inherits="Demo.deleteitem" %>
+<!DOCTYPE html>
+<html>
+<head runat="server"><title>Delete</title></head>
+<body>
+  <form id="form1" runat="server"></form>
+</body>
+</html>
