@@ -1,0 +1,69 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using Entity;
+using LORMEZA.Data;
+using LORMEZA.Data.Pool;
+using LORMEZA.Data.Pool.BinaryFileProvider;
+using LORMEZA.Data.Pool.XMLProvider;
+using Xunit;
+
+namespace BackEnd.Tests
+{
+    public class DataPoolTests
+    {
+        [Fact]
+        public void AccesserKeepsClientsInTheXmlFile()
+        {
+            TestEnv.Init();
+            string file = Path.Combine(TestEnv.Base, "App_Data", "xml_data", "Client.xml");
+            var client = new Client("ada", "lovelace" + Guid.NewGuid().ToString("N"));
+
+            Accesser<Client>.Add(client);
+            Assert.NotEqual(-1, client.Id);
+            Assert.Contains(client, Accesser<Client>.List);
+            TestEnv.WaitFor(() => TestEnv.Read(file).Contains(client.LastName));
+
+            client.FirstName = "augusta";
+            Accesser<Client>.Update(client);
+            TestEnv.WaitFor(() => TestEnv.Read(file).Contains("augusta"));
+
+            // A new pool reads the entity back from the file.
+            var reread = new Core<Client>(new XMLDataSourceProvider<Client>()).GetAllList().Find(c => c.Id == client.Id);
+            Assert.Equal("augusta", reread.FirstName);
+            Assert.Equal(client.LastName, reread.LastName);
+
+            Accesser<Client>.Delete(client.Id);
+            Assert.DoesNotContain(client, Accesser<Client>.List);
+            TestEnv.WaitFor(() => !TestEnv.Read(file).Contains(client.LastName));
+            Assert.Throws<Exception>(() => Accesser<Client>.Delete(client.Id));
+        }
+
+        [Fact]
+        public void BinaryFileProviderKeepsEachTypeInOneFile()
+        {
+            string file = Path.Combine(TestEnv.Base, "App_Data", "binary_data", "Product.bin");
+            File.Delete(file);
+            var pool = new Core<Product>(new BinaryFileProvider<Product>());
+            var pen = new Product("pen", 1.5f, true, "blue", new DateTime(2020, 1, 2)) { Id = 1 };
+            var ink = new Product("ink", 3f, false, "black", new DateTime(2021, 3, 4)) { Id = 2 };
+
+            pool.AddRange(new List<Product> { pen, ink });
+            TestEnv.WaitFor(() => Stored().Count == 2);
+
+            pool.Update(new Product("pen", 2f, true, "red", pen.PDA) { Id = 1 });
+            TestEnv.WaitFor(() => Stored().Exists(p => p.Id == 1 && p.Description == "red"));
+
+            pool.Delete(2);
+            TestEnv.WaitFor(() => Stored().Count == 1);
+            Assert.Equal(new DateTime(2020, 1, 2), Stored()[0].PDA);
+        }
+
+        /// <summary>What a new pool reads from the file; empty while another thread writes it.</summary>
+        private static List<Product> Stored()
+        {
+            try { return new Core<Product>(new BinaryFileProvider<Product>()).GetAllList(); }
+            catch (Exception) { return new List<Product>(); }
+        }
+    }
+}
