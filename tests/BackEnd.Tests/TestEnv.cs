@@ -18,6 +18,9 @@ namespace BackEnd.Tests
 
         static TestEnv()
         {
+            // PrimaryKey numbers clients from the database, which starts empty, so the pool's
+            // file starts empty too.
+            File.Delete(Path.Combine(Base, "App_Data", "xml_data", "Client.xml"));
             DBProcessor.ExecuteNonQuery("CREATE TABLE IF NOT EXISTS [Client] (Id INTEGER PRIMARY KEY, FirstName VARCHAR(50), LastName VARCHAR(50))");
         }
 
