@@ -12,9 +12,7 @@ if [ -n "$need" ]; then
   DEBIAN_FRONTEND=noninteractive apt-get install -y -qq $need >/dev/null
 fi
 mysqladmin ping >/dev/null 2>&1 || service mariadb start >/dev/null
-# MySql.Data 6.9 cannot read collations without an id (MariaDB 10.10 and later).
-mysql -e "SET GLOBAL old_mode = 'NO_NULL_COLLATION_IDS';
-  CREATE DATABASE IF NOT EXISTS backend_test;
+mysql -e "CREATE DATABASE IF NOT EXISTS backend_test;
   CREATE USER IF NOT EXISTS 'backend'@'127.0.0.1' IDENTIFIED BY 'backend';
   GRANT ALL ON backend_test.* TO 'backend'@'127.0.0.1';"
 export MONO_IOMAP=all

@@ -52,33 +52,24 @@ namespace BackEnd.Tests
             string cs = Environment.GetEnvironmentVariable("BACKEND_MYSQL") ?? "Server=127.0.0.1;Database=backend_test;Uid=backend;Pwd=backend;";
             DBProvider db = new LORMEZA.Data.DbHelper.MySqlProvider.MySqlProvider();
             string p = db.GetParameterSeparator();
-            // A new table each run: MySql.Data 6.9 fails on statements that MariaDB answers with a
-            // warning, such as DROP TABLE IF EXISTS on a missing table.
-            string book = "book" + DateTime.Now.Ticks;
-            db.ExecuteNonQuery(cs, CommandType.Text, "CREATE TABLE `" + book + "` (Id INT, Title VARCHAR(40)) ENGINE=InnoDB");
-            try
-            {
-                Assert.Equal(1, db.ExecuteNonQuery(cs, CommandType.Text, "INSERT INTO `" + book + "` VALUES (" + p + "Id, " + p + "Title)",
-                    db.GetDbParameter(p + "Id", DbType.Int32, (object)1), db.GetDbParameter(p + "Title", DbType.String, 40, "SICP")));
-                Assert.Equal("SICP", db.ExecuteScalar(cs, CommandType.Text, "SELECT Title FROM `" + book + "` WHERE Id = ?Id", db.GetDbParameter("?Id", DbType.Int32, (object)1)).ToString());
-                using (var reader = db.ExecuteReader(cs, CommandType.Text, "SELECT Title FROM `" + book + "`"))
-                {
-                    Assert.True(reader.Read());
-                }
-                Assert.Throws<Exception>(() => db.ExecuteDbTran(cs, new List<string> { "INSERT INTO `" + book + "` VALUES (2, 'a')", "INSERT INTO `nowhere` VALUES (1)" }));
-                Assert.Single(db.ExecuteDataSet(cs, CommandType.Text, "SELECT * FROM `" + book + "`").Tables[0].Rows.Cast<DataRow>());
-                db.ExecuteDbTran(cs, new List<string> { "INSERT INTO `" + book + "` VALUES (2, 'a')" });
-                Assert.Equal(2, db.ExecuteScalar(cs, CommandType.Text, "SELECT count(*) FROM `" + book + "`").ToInt());
+            db.ExecuteNonQuery(cs, CommandType.Text, "DROP TABLE IF EXISTS `book`");
+            db.ExecuteNonQuery(cs, CommandType.Text, "CREATE TABLE `book` (Id INT, Title VARCHAR(40)) ENGINE=InnoDB");
 
-                // GetTableNames is left out: MySql.Data 6.9 cannot decode MariaDB's utf8mb3
-                // information_schema columns.
-                var generator = (IGeneratecodeable)db;
-                Assert.Equal(new[] { "Id", "Title" }, Names(generator.GetColumns(db.GetDbConnection(cs), book)));
-            }
-            finally
+            Assert.Equal(1, db.ExecuteNonQuery(cs, CommandType.Text, "INSERT INTO `book` VALUES (" + p + "Id, " + p + "Title)",
+                db.GetDbParameter(p + "Id", DbType.Int32, (object)1), db.GetDbParameter(p + "Title", DbType.String, 40, "SICP")));
+            Assert.Equal("SICP", db.ExecuteScalar(cs, CommandType.Text, "SELECT Title FROM `book` WHERE Id = ?Id", db.GetDbParameter("?Id", DbType.Int32, (object)1)).ToString());
+            using (var reader = db.ExecuteReader(cs, CommandType.Text, "SELECT Title FROM `book`"))
             {
-                db.ExecuteNonQuery(cs, CommandType.Text, "DROP TABLE `" + book + "`");
+                Assert.True(reader.Read());
             }
+            Assert.Throws<Exception>(() => db.ExecuteDbTran(cs, new List<string> { "INSERT INTO `book` VALUES (2, 'a')", "INSERT INTO `nowhere` VALUES (1)" }));
+            Assert.Single(db.ExecuteDataSet(cs, CommandType.Text, "SELECT * FROM `book`").Tables[0].Rows.Cast<DataRow>());
+            db.ExecuteDbTran(cs, new List<string> { "INSERT INTO `book` VALUES (2, 'a')" });
+            Assert.Equal(2, db.ExecuteScalar(cs, CommandType.Text, "SELECT count(*) FROM `book`").ToInt());
+
+            var generator = (IGeneratecodeable)db;
+            Assert.Contains("book", generator.GetTableNames(db.GetDbConnection(cs)));
+            Assert.Equal(new[] { "Id", "Title" }, Names(generator.GetColumns(db.GetDbConnection(cs), "book")));
         }
     }
 }
