@@ -33,6 +33,7 @@ http {
   server {
     listen 127.0.0.1:$port;
     root $root;
+    charset utf-8;
     rewrite ^/\$ /Default.aspx last;
     location / {
       fastcgi_pass 127.0.0.1:$fcgi;
