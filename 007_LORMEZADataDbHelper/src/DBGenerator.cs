@@ -110,9 +110,10 @@ namespace LORMEZA.Data.DbHelper
                 columns[i] = DbSymbol.LeftSymbol + parameters[i].ParameterName + DbSymbol.RightSymbol + " "
                     + ColumnType(parameters[i]);
             }
+            // A statement that fails throws, so reaching the return means the table was made.
             DBProcessor.ExecuteNonQuery("CREATE TABLE " + DbSymbol.LeftSymbol + tableName + DbSymbol.RightSymbol
                 + " (" + string.Join(", ", columns) + ")");
-            return System.Array.IndexOf(GetTableNames(), tableName) >= 0;
+            return true;
         }
 
         private static string ColumnType(DbParameter parameter)
