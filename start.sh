@@ -7,6 +7,7 @@ cd "$(dirname "$0")"
 port=${DEMO_PORT:-8080}
 fcgi=${DEMO_FASTCGI_PORT:-$((port + 1))}
 root=$PWD/004_Demo/src/Demo
+bash install.sh
 run=$(mktemp -d)
 
 # Build when the site's assemblies are missing or older than a source file.
