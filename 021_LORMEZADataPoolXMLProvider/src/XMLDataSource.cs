@@ -73,47 +73,53 @@ namespace LORMEZA.Data.Pool.XMLProvider
 
         void IDataSourceProvider<T>.Add(T entity)
         {
-            var node = xmldoc.CreateElement("Entity");
-            PropertyInfo[] properties = entity.GetType().GetProperties(BindingFlags.Instance | BindingFlags.Public);
-
-            foreach (PropertyInfo property in properties)
-            {
-                // Indexer properties are skipped because they need arguments and cannot be written
-                // as one attribute.
-                if (property.GetIndexParameters().Length != 0)
-                    continue;
-                var attribute = xmldoc.CreateAttribute(property.Name);
-                // Every remaining public property becomes an attribute holding its string form.
-                attribute.Value = entity[property.Name].ToString();
-                node.Attributes.Append(attribute);
-            }
-            entitycollection.AppendChild(node);
             lock (lo)
             {
+                var node = xmldoc.CreateElement("Entity");
+                PropertyInfo[] properties = entity.GetType().GetProperties(BindingFlags.Instance | BindingFlags.Public);
+
+                foreach (PropertyInfo property in properties)
+                {
+                    // Indexer properties are skipped because they need arguments and cannot be written
+                    // as one attribute.
+                    if (property.GetIndexParameters().Length != 0)
+                        continue;
+                    var attribute = xmldoc.CreateAttribute(property.Name);
+                    // Every remaining public property becomes an attribute holding its string form.
+                    attribute.Value = entity[property.Name].ToString();
+                    node.Attributes.Append(attribute);
+                }
+                entitycollection.AppendChild(node);
                 xmldoc.Save(filepath);
             }
         }
 
         void IDataSourceProvider<T>.Update(T entity)
         {
-            // Records are matched on their Identity attribute, which Add writes from the Identity
-            // value.
-            var node = entitycollection.SelectSingleNode("Entity[@Identity='" + entity.Identity + "']");
-            var attributes = node.Attributes;
-            // Only attributes already on the element are updated, so the element keeps the same
-            // set of attributes that Add wrote.
-            foreach (XmlAttribute attribute in attributes)
+            lock (lo)
             {
-                attributes[attribute.Name].Value = entity[attribute.Name].ToString();
+                // Records are matched on their Identity attribute, which Add writes from the Identity
+                // value.
+                var node = entitycollection.SelectSingleNode("Entity[@Identity='" + entity.Identity + "']");
+                var attributes = node.Attributes;
+                // Only attributes already on the element are updated, so the element keeps the same
+                // set of attributes that Add wrote.
+                foreach (XmlAttribute attribute in attributes)
+                {
+                    attributes[attribute.Name].Value = entity[attribute.Name].ToString();
+                }
+                xmldoc.Save(filepath);
             }
-            xmldoc.Save(filepath);
         }
 
         void IDataSourceProvider<T>.Delete(T entity)
         {
-            var node = entitycollection.SelectSingleNode("Entity[@Identity='" + entity.Identity + "']");
-            entitycollection.RemoveChild(node);
-            xmldoc.Save(filepath);
+            lock (lo)
+            {
+                var node = entitycollection.SelectSingleNode("Entity[@Identity='" + entity.Identity + "']");
+                entitycollection.RemoveChild(node);
+                xmldoc.Save(filepath);
+            }
         }
 
         List<T> IDataSourceProvider<T>.GetList()

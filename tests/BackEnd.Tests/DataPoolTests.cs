@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using Entity;
 using LORMEZA.Data;
 using LORMEZA.Data.Pool;
@@ -10,6 +11,16 @@ using Xunit;
 
 namespace BackEnd.Tests
 {
+    /// <summary>Reads the XML pool in another AppDomain: a fresh start of the program.</summary>
+    public class FreshPool : MarshalByRefObject
+    {
+        public string[] Clients(int fromId)
+        {
+            try { return Accesser<Client>.List.Where(c => c.Id >= fromId).OrderBy(c => c.Id).Select(c => c.Id + " " + c.LastName).ToArray(); }
+            catch (Exception e) { return new[] { e.Message }; }
+        }
+    }
+
     public class DataPoolTests
     {
         [Fact]
@@ -22,11 +33,11 @@ namespace BackEnd.Tests
             Accesser<Client>.Add(client);
             Assert.NotEqual(-1, client.Id);
             Assert.Contains(client, Accesser<Client>.List);
-            TestEnv.WaitFor(() => TestEnv.Read(file).Contains(client.LastName));
+            TestEnv.WaitForFile(file, () => TestEnv.Read(file).Contains(client.LastName));
 
             client.FirstName = "augusta";
             Accesser<Client>.Update(client);
-            TestEnv.WaitFor(() => TestEnv.Read(file).Contains("augusta"));
+            TestEnv.WaitForFile(file, () => TestEnv.Read(file).Contains("augusta"));
 
             // A new pool reads the entity back from the file.
             var reread = new Core<Client>(new XMLDataSourceProvider<Client>()).GetAllList().Find(c => c.Id == client.Id);
@@ -35,8 +46,41 @@ namespace BackEnd.Tests
 
             Accesser<Client>.Delete(client.Id);
             Assert.DoesNotContain(client, Accesser<Client>.List);
-            TestEnv.WaitFor(() => !TestEnv.Read(file).Contains(client.LastName));
+            TestEnv.WaitForFile(file, () => !TestEnv.Read(file).Contains(client.LastName));
             Assert.Throws<Exception>(() => Accesser<Client>.Delete(client.Id));
+        }
+
+        [Fact]
+        public void OverlappingChangesAllReachTheXmlFile()
+        {
+            TestEnv.Init();
+            // Several pool threads at once, as a busy site has.
+            System.Threading.ThreadPool.SetMinThreads(8, 8);
+            var clients = new List<Client>();
+            for (int id = 9000; id < 9600; id++)
+                clients.Add(new Client("ada", "new") { Id = id });
+            Accesser<Client>.AddRange(clients);
+            Accesser<Client>.UpdateRange(clients.ConvertAll(c => new Client("ada", "changed") { Id = c.Id }));
+            int[] deleted = { 9001, 9300, 9599 };
+            Accesser<Client>.DeleteRange(deleted);
+
+            string expected = string.Join(",", Enumerable.Range(9000, 600).Except(deleted).Select(id => id + " changed"));
+            AppDomain domain = null;
+            try
+            {
+                // Each look is a new start, until the provider's threads are done or time runs out.
+                TestEnv.WaitForFile(Path.Combine(TestEnv.Base, "App_Data", "xml_data", "Client.xml"), () =>
+                {
+                    if (domain != null) AppDomain.Unload(domain);
+                    domain = AppDomain.CreateDomain("fresh start", null, AppDomain.CurrentDomain.SetupInformation);
+                    var fresh = (FreshPool)domain.CreateInstanceAndUnwrap(typeof(FreshPool).Assembly.FullName, typeof(FreshPool).FullName);
+                    return string.Join(",", fresh.Clients(9000)) == expected;
+                });
+            }
+            finally
+            {
+                AppDomain.Unload(domain);
+            }
         }
 
         [Fact]
@@ -49,13 +93,13 @@ namespace BackEnd.Tests
             var ink = new Product("ink", 3f, false, "black", new DateTime(2021, 3, 4)) { Id = 2 };
 
             pool.AddRange(new List<Product> { pen, ink });
-            TestEnv.WaitFor(() => Stored().Count == 2);
+            TestEnv.WaitForFile(file, () => Stored().Count == 2);
 
             pool.Update(new Product("pen", 2f, true, "red", pen.PDA) { Id = 1 });
-            TestEnv.WaitFor(() => Stored().Exists(p => p.Id == 1 && p.Description == "red"));
+            TestEnv.WaitForFile(file, () => Stored().Exists(p => p.Id == 1 && p.Description == "red"));
 
             pool.Delete(2);
-            TestEnv.WaitFor(() => Stored().Count == 1);
+            TestEnv.WaitForFile(file, () => Stored().Count == 1);
             Assert.Equal(new DateTime(2020, 1, 2), Stored()[0].PDA);
         }
 
