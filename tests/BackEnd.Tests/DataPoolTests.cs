@@ -65,22 +65,9 @@ namespace BackEnd.Tests
             Accesser<Client>.DeleteRange(deleted);
 
             string expected = string.Join(",", Enumerable.Range(9000, 600).Except(deleted).Select(id => id + " changed"));
-            AppDomain domain = null;
-            try
-            {
-                // Each look is a new start, until the provider's threads are done or time runs out.
-                TestEnv.WaitForFile(Path.Combine(TestEnv.Base, "App_Data", "xml_data", "Client.xml"), () =>
-                {
-                    if (domain != null) AppDomain.Unload(domain);
-                    domain = AppDomain.CreateDomain("fresh start", null, AppDomain.CurrentDomain.SetupInformation);
-                    var fresh = (FreshPool)domain.CreateInstanceAndUnwrap(typeof(FreshPool).Assembly.FullName, typeof(FreshPool).FullName);
-                    return string.Join(",", fresh.Clients(9000)) == expected;
-                });
-            }
-            finally
-            {
-                AppDomain.Unload(domain);
-            }
+            // Each look is a new start, until the provider's threads are done or time runs out.
+            TestEnv.WaitForFile(Path.Combine(TestEnv.Base, "App_Data", "xml_data", "Client.xml"),
+                () => TestEnv.InFreshStart((FreshPool fresh) => string.Join(",", fresh.Clients(9000))) == expected);
         }
 
         [Fact]

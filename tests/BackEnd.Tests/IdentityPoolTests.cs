@@ -26,16 +26,7 @@ namespace BackEnd.Tests
             int saved = BaseConfig<IdentityInfo>.Info.Identities["Client"];
             Assert.True(saved > first + 2);
 
-            AppDomain domain = AppDomain.CreateDomain("fresh start", null, AppDomain.CurrentDomain.SetupInformation);
-            try
-            {
-                var fresh = (FreshStart)domain.CreateInstanceAndUnwrap(typeof(FreshStart).Assembly.FullName, typeof(FreshStart).FullName);
-                Assert.Equal(saved, fresh.NextIdentity());
-            }
-            finally
-            {
-                AppDomain.Unload(domain);
-            }
+            Assert.Equal(saved, TestEnv.InFreshStart((FreshStart fresh) => fresh.NextIdentity()));
         }
     }
 }

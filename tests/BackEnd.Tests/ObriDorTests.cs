@@ -28,15 +28,7 @@ namespace BackEnd.Tests
         {
             AppDomainSetup setup = AppDomain.CurrentDomain.SetupInformation;
             setup.ConfigurationFile = typeof(ObriDorProgram).Assembly.Location + ".config";
-            AppDomain program = AppDomain.CreateDomain("ObriDor program", null, setup);
-            try
-            {
-                ((ObriDorProgram)program.CreateInstanceAndUnwrap(typeof(ObriDorProgram).Assembly.FullName, typeof(ObriDorProgram).FullName)).Run();
-            }
-            finally
-            {
-                AppDomain.Unload(program);
-            }
+            TestEnv.InFreshStart((ObriDorProgram program) => { program.Run(); return 0; }, setup);
         }
     }
 }

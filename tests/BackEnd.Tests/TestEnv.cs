@@ -28,6 +28,23 @@ namespace BackEnd.Tests
         {
         }
 
+        /// <summary>
+        /// Calls a T made in a new AppDomain, a fresh start of the program (with the current
+        /// setup when none is given), and unloads it again.
+        /// </summary>
+        public static TResult InFreshStart<T, TResult>(Func<T, TResult> call, AppDomainSetup setup = null) where T : MarshalByRefObject
+        {
+            AppDomain domain = AppDomain.CreateDomain("fresh start", null, setup ?? AppDomain.CurrentDomain.SetupInformation);
+            try
+            {
+                return call((T)domain.CreateInstanceAndUnwrap(typeof(T).Assembly.FullName, typeof(T).FullName));
+            }
+            finally
+            {
+                AppDomain.Unload(domain);
+            }
+        }
+
         /// <summary>Reads a file that another thread may be writing.</summary>
         public static string Read(string path)
         {
