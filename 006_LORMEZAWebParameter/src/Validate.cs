@@ -163,9 +163,9 @@ namespace LORMEZA.Web.Parameter
         /// <returns>当前的实例</returns>
         public Validate IsDecimal(string msg)
         {
-            // Requires at least two digits with an optional dot between, so "5" fails while "5.0"
-            // and "12" pass; "0.0" also passes, so zero is not rejected.
-            return RegularExpression("^[0-9]+[.]?[0-9]+$", GetMessage(msg, "参数必须为大于0的小数"));
+            // Digits with an optional fraction, at least one of them not 0: "5" and "0.5" pass,
+            // "0" and "0.0" fail.
+            return RegularExpression("^(?=.*[1-9])[0-9]+([.][0-9]+)?$", GetMessage(msg, "参数必须为大于0的小数"));
         }
         #endregion
         #region 判断是否为带符号的小数
@@ -176,9 +176,9 @@ namespace LORMEZA.Web.Parameter
         /// <returns>当前的实例</returns>
         public Validate IsDecimalSign(string msg)
         {
-            // Same two-digit rule as IsDecimal, with an optional leading sign; "-7" fails, "-7.5"
-            // passes.
-            return RegularExpression("^[+-]?[0-9]+[.]?[0-9]+$", GetMessage(msg, "参数必须为小数"));
+            // The same form as IsDecimal, with an optional leading sign and zero allowed; "-7" and
+            // "-7.5" pass.
+            return RegularExpression("^[+-]?[0-9]+([.][0-9]+)?$", GetMessage(msg, "参数必须为小数"));
         }
         #endregion
         #region 判断是否含有中文
@@ -202,7 +202,8 @@ namespace LORMEZA.Web.Parameter
         /// <returns>当前的实例</returns>
         public Validate IsEmail(string msg)
         {
-            return RegularExpression(@"^[\w-]+@[\w-]+\.(com|net|org|edu|mil|tv|biz|info)$", GetMessage(msg, "参数必须为E-mail"));
+            // Dots may part the name and the domain, e.g. "first.last@mail.example.cn".
+            return RegularExpression(@"^[\w-]+(\.[\w-]+)*@([\w-]+\.)+[a-zA-Z]{2,}$", GetMessage(msg, "参数必须为E-mail"));
         }
         #endregion
         #region 范围验证

@@ -32,7 +32,7 @@ namespace LORMEZA.Data.DbHelper.Provider
         public string ToDateTime(string format)
         {
             if (o != null && o.ToString() != "") { DateTime tmp = Convert.ToDateTime(o); return tmp.ToString(format); }
-            return System.DateTime.Now.ToString();
+            return System.DateTime.Now.ToString(format);
         }
         public byte ToByte()
         {
@@ -41,9 +41,8 @@ namespace LORMEZA.Data.DbHelper.Provider
         }
         public bool ToBoolean()
         {
-            // No empty-value guard here: Convert.ToBoolean returns false for null but throws on an
-            // empty string.
-            return Convert.ToBoolean(o);
+            if (o != null && o.ToString() != "") { return Convert.ToBoolean(o); }
+            return false;
         }
         public double ToDouble()
         {

@@ -87,11 +87,14 @@ namespace LORMEZA.Data.Pool
         {
             if (AddToList != null)
             {
-                // Handler runs on a thread-pool thread and its result is never collected, so the
-                // data source may lag behind or fail without the caller knowing.
-                AddToList.BeginInvoke(entity, null, null);
+                // The handler runs before the call returns, so a failure of the data source reaches
+                // the caller and the entity is not kept in the pool.
+                AddToList(entity);
             }
-            list.Add(entity);
+            lock (list)
+            {
+                list.Add(entity);
+            }
             return entity.Id;
         }
 
@@ -113,14 +116,17 @@ namespace LORMEZA.Data.Pool
         {
             if (UpdateList != null)
             {
-                UpdateList.BeginInvoke(entity, null, null);
+                UpdateList(entity);
             }
-            for (int i = 0; i < list.Count; i++)
+            lock (list)
             {
-                if (list[i].Id == entity.Id)
+                for (int i = 0; i < list.Count; i++)
                 {
-                    list[i] = entity;
-                    return;
+                    if (list[i].Id == entity.Id)
+                    {
+                        list[i] = entity;
+                        return;
+                    }
                 }
             }
         }
@@ -139,18 +145,21 @@ namespace LORMEZA.Data.Pool
         {
             // The check is by Id but removal uses the entity's equality, so a different instance
             // with the same Id passes the check yet may leave the list unchanged.
-            if (list.Exists(t => t.Id == entity.Id))
+            lock (list)
             {
-                list.Remove(entity);
-            }
-            else
-            {
-                throw new Exception("欲删除的数据不存在");
+                if (list.Exists(t => t.Id == entity.Id))
+                {
+                    list.Remove(entity);
+                }
+                else
+                {
+                    throw new Exception("欲删除的数据不存在");
+                }
             }
 
             if (DeleteFromList != null)
             {
-                DeleteFromList.BeginInvoke(entity, null, null);
+                DeleteFromList(entity);
             }
         }
 

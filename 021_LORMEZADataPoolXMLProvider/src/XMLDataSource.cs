@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
@@ -85,8 +86,9 @@ namespace LORMEZA.Data.Pool.XMLProvider
                     if (property.GetIndexParameters().Length != 0)
                         continue;
                     var attribute = xmldoc.CreateAttribute(property.Name);
-                    // Every remaining public property becomes an attribute holding its string form.
-                    attribute.Value = entity[property.Name].ToString();
+                    // Every remaining public property becomes an attribute holding its string form;
+                    // an unset (null) property is written as empty text.
+                    attribute.Value = Convert.ToString(entity[property.Name]);
                     node.Attributes.Append(attribute);
                 }
                 entitycollection.AppendChild(node);
@@ -101,12 +103,15 @@ namespace LORMEZA.Data.Pool.XMLProvider
                 // Records are matched on their Identity attribute, which Add writes from the Identity
                 // value.
                 var node = entitycollection.SelectSingleNode("Entity[@Identity='" + entity.Identity + "']");
+                // An identity with no element in the file has nothing to update, as in the pool.
+                if (node == null)
+                    return;
                 var attributes = node.Attributes;
                 // Only attributes already on the element are updated, so the element keeps the same
                 // set of attributes that Add wrote.
                 foreach (XmlAttribute attribute in attributes)
                 {
-                    attributes[attribute.Name].Value = entity[attribute.Name].ToString();
+                    attributes[attribute.Name].Value = Convert.ToString(entity[attribute.Name]);
                 }
                 xmldoc.Save(filepath);
             }
@@ -117,7 +122,8 @@ namespace LORMEZA.Data.Pool.XMLProvider
             lock (lo)
             {
                 var node = entitycollection.SelectSingleNode("Entity[@Identity='" + entity.Identity + "']");
-                entitycollection.RemoveChild(node);
+                if (node != null)
+                    entitycollection.RemoveChild(node);
                 xmldoc.Save(filepath);
             }
         }

@@ -22,6 +22,8 @@ namespace LORMEZA.IdentityPool
         //主键值池
         private static Queue<int> identityPool;
 
+        private static readonly object lo = new object();
+
         /// <summary>
         /// Runs once per record type. The next free value is saved before any key is handed out, so
         /// after a restart keys go on past the whole reserved block.
@@ -85,11 +87,15 @@ namespace LORMEZA.IdentityPool
         /// <returns>主键值</returns>
         public static int GetNewIdentity()
         {
-            //池中用尽后重填充
-            if (identityPool.Count <= 0)
-                Fill();
-            // Refills only when empty, so the settings are saved once per block, not per key.
-            return identityPool.Dequeue();
+            // One caller at a time, so concurrent requests never share a key or refill twice.
+            lock (lo)
+            {
+                //池中用尽后重填充
+                if (identityPool.Count <= 0)
+                    Fill();
+                // Refills only when empty, so the settings are saved once per block, not per key.
+                return identityPool.Dequeue();
+            }
         }
     }
 }

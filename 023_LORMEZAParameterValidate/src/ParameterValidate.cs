@@ -145,9 +145,9 @@ namespace LORMEZA.ParameterValidate
         /// <returns>是否可以继续验证</returns>
         public ParameterValidate IsDecimal(string msg)
         {
-            // Both digit runs are required, so a single digit such as "5" fails while "55" and
-            // "5.5" pass.
-            return this.RegularExpression("^[0-9]+[.]?[0-9]+$", this.GetMessage(msg, "参数必须为大于0的小数"));
+            // Digits with an optional fraction, at least one of them not 0: "5" and "0.5" pass,
+            // "0" and "0.0" fail.
+            return this.RegularExpression("^(?=.*[1-9])[0-9]+([.][0-9]+)?$", this.GetMessage(msg, "参数必须为大于0的小数"));
         }
 
         /// <summary>
@@ -157,7 +157,7 @@ namespace LORMEZA.ParameterValidate
         /// <returns>是否可以继续验证</returns>
         public ParameterValidate IsDecimalSign(string msg)
         {
-            return this.RegularExpression("^[+-]?[0-9]+[.]?[0-9]+$", this.GetMessage(msg, "参数必须为小数"));
+            return this.RegularExpression("^[+-]?[0-9]+([.][0-9]+)?$", this.GetMessage(msg, "参数必须为小数"));
         }
 
         /// <summary>
@@ -178,7 +178,8 @@ namespace LORMEZA.ParameterValidate
         /// <returns>是否可以继续验证</returns>
         public ParameterValidate IsEmail(string msg)
         {
-            return this.RegularExpression(@"^[\w-]+@[\w-]+\.(com|net|org|edu|mil|tv|biz|info)$", this.GetMessage(msg, "参数必须为E-mail"));
+            // Dots may part the name and the domain, e.g. "first.last@mail.example.cn".
+            return this.RegularExpression(@"^[\w-]+(\.[\w-]+)*@([\w-]+\.)+[a-zA-Z]{2,}$", this.GetMessage(msg, "参数必须为E-mail"));
         }
 
         /// <summary>
@@ -188,9 +189,7 @@ namespace LORMEZA.ParameterValidate
         /// <returns>是否可以继续验证</returns>
         public ParameterValidate IsUrl(string msg)
         {
-            // The range A-z also admits the ASCII characters between 'Z' and 'a', such as '_' and
-            // '^'.
-            return this.RegularExpression(@"^[a-zA-z]+://[^\s]*$", this.GetMessage(msg, "参数必须为Url"));
+            return this.RegularExpression(@"^[a-zA-Z]+://[^\s]*$", this.GetMessage(msg, "参数必须为Url"));
         }
 
         /// <summary>
@@ -222,9 +221,8 @@ namespace LORMEZA.ParameterValidate
         /// <returns>是否可以继续验证</returns>
         public ParameterValidate IsTelephone(string msg)
         {
-            // The anchors bind only to the first and last alternatives, so the middle alternative
-            // may match anywhere inside the string.
-            return this.RegularExpression(@"^\(0\d{2,3}\)[- ]?\d{7,8}|0\d{2,3}[- ]?\d{7,8}|\d{7,8}$", this.GetMessage(msg, "参数必须为国内电话号码"));
+            // The anchors bind the whole string to one of the three forms.
+            return this.RegularExpression(@"^(\(0\d{2,3}\)[- ]?\d{7,8}|0\d{2,3}[- ]?\d{7,8}|\d{7,8})$", this.GetMessage(msg, "参数必须为国内电话号码"));
         }
 
         /// <summary>
@@ -256,9 +254,9 @@ namespace LORMEZA.ParameterValidate
         /// <returns>是否可以继续验证</returns>
         public ParameterValidate IsIdentityCard(string msg)
         {
-            // Only birth years 1900–1999 match; the check digit is not computed, and the final
-            // character is optional.
-            return this.RegularExpression(@"^((1[1-5])|(2[1-3])|(3[1-7])|(4[1-6])|(5[0-4])|(6[1-5])|71|(8[12])|91)\d{4}((19\d{2}(0[13-9]|1[012])(0[1-9]|[12]\d|30))|(19\d{2}(0[13578]|1[02])31)|(19\d{2}02(0[1-9]|1\d|2[0-8]))|(19([13579][26]|[2468][048]|0[48])0229))\d{3}(\d|X|x)?$", this.GetMessage(msg, "参数必须为国内身份证号"));
+            // Birth years 1900–2099 match; the check digit is not computed, but all 18 characters
+            // are required.
+            return this.RegularExpression(@"^((1[1-5])|(2[1-3])|(3[1-7])|(4[1-6])|(5[0-4])|(6[1-5])|71|(8[12])|91)\d{4}(((19|20)\d{2}(0[13-9]|1[012])(0[1-9]|[12]\d|30))|((19|20)\d{2}(0[13578]|1[02])31)|((19|20)\d{2}02(0[1-9]|1\d|2[0-8]))|((19|20)([13579][26]|[2468][048]|0[48])0229)|(20000229))\d{3}(\d|X|x)$", this.GetMessage(msg, "参数必须为国内身份证号"));
         }
 
         /// <summary>

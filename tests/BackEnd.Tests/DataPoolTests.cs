@@ -28,7 +28,8 @@ namespace BackEnd.Tests
         {
             TestEnv.Init();
             string file = Path.Combine(TestEnv.Base, "App_Data", "xml_data", "Client.xml");
-            var client = new Client("ada", "lovelace" + Guid.NewGuid().ToString("N"));
+            // A name left unset is kept as empty text.
+            var client = new Client(null, "lovelace" + Guid.NewGuid().ToString("N"));
 
             Accesser<Client>.Add(client);
             Assert.NotEqual(-1, client.Id);
@@ -37,6 +38,8 @@ namespace BackEnd.Tests
 
             client.FirstName = "augusta";
             Accesser<Client>.Update(client);
+            // An Id that nothing holds changes nothing, in the pool or in the file.
+            Accesser<Client>.Update(new Client("no", "one") { Id = 1 << 30 });
             TestEnv.WaitForFile(file, () => TestEnv.Read(file).Contains("augusta"));
 
             // A new pool reads the entity back from the file.
@@ -59,7 +62,10 @@ namespace BackEnd.Tests
             var clients = new List<Client>();
             for (int id = 9000; id < 9600; id++)
                 clients.Add(new Client("ada", "new") { Id = id });
-            Accesser<Client>.AddRange(clients);
+            // Half come as requests at once, half as one batch.
+            System.Threading.Tasks.Parallel.ForEach(clients.GetRange(0, 300), c => Accesser<Client>.Add(c));
+            Accesser<Client>.AddRange(clients.GetRange(300, 300));
+            Assert.Equal(600, Accesser<Client>.List.Count(c => c.Id >= 9000));
             Accesser<Client>.UpdateRange(clients.ConvertAll(c => new Client("ada", "changed") { Id = c.Id }));
             int[] deleted = { 9001, 9300, 9599 };
             Accesser<Client>.DeleteRange(deleted);
@@ -88,6 +94,10 @@ namespace BackEnd.Tests
             pool.Delete(2);
             TestEnv.WaitForFile(file, () => Stored().Count == 1);
             Assert.Equal(new DateTime(2020, 1, 2), Stored()[0].PDA);
+
+            // A failure of the data source reaches the caller.
+            Directory.Delete(Path.GetDirectoryName(file), true);
+            Assert.ThrowsAny<IOException>(() => pool.Add(ink));
         }
 
         /// <summary>What a new pool reads from the file; empty while another thread writes it.</summary>

@@ -33,6 +33,7 @@ namespace BackEnd.Tests
             Jobject none = DBProcessor.ExecuteScalar("SELECT max(Id) FROM [Book] WHERE Id > 5");
             Assert.Equal(0, none.ToInt());
             Assert.Equal("", none.ToString());
+            Assert.False(none.ToBoolean());
             using (var reader = DBProcessor.ExecuteReader("SELECT Title FROM [Book]"))
             {
                 Assert.True(reader.Read());

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using Entity;
 using LORMEZA.Config;
 using LORMEZA.IdentityPool;
@@ -27,6 +28,15 @@ namespace BackEnd.Tests
             Assert.True(saved > first + 2);
 
             Assert.Equal(saved, TestEnv.InFreshStart((FreshStart fresh) => fresh.NextIdentity()));
+        }
+
+        [Fact]
+        public void RequestsAtOnceNeverShareANumber()
+        {
+            var keys = new System.Collections.Concurrent.ConcurrentBag<int>();
+            System.Threading.Tasks.Parallel.For(0, 20000, new System.Threading.Tasks.ParallelOptions { MaxDegreeOfParallelism = 8 },
+                i => keys.Add(IdentityGenerator<Client>.GetNewIdentity()));
+            Assert.Equal(20000, keys.Distinct().Count());
         }
     }
 }

@@ -45,6 +45,23 @@ namespace BackEnd.Tests
         }
 
         [Fact]
+        public void PatternRulesAcceptOrdinaryValuesAndRejectTheRest()
+        {
+            Assert.True(ParameterValidate.Create("5").IsDecimal(null).Status);
+            Assert.False(ParameterValidate.Create("0.0").IsDecimal(null).Status);
+            Assert.True(ParameterValidate.Create("-7").IsDecimalSign(null).Status);
+            Assert.True(ParameterValidate.Create("first.last@mail.example.cn").IsEmail(null).Status);
+            Assert.False(ParameterValidate.Create("call 010-12345678 now").IsTelephone(null).Status);
+            Assert.True(ParameterValidate.Create("11010120050301123X").IsIdentityCard(null).Status);
+            Assert.False(ParameterValidate.Create("11010119850301123").IsIdentityCard(null).Status);
+
+            // The older LORMEZA.Web.Parameter has the same rules.
+            Assert.True(LORMEZA.Web.Parameter.Validate.Create("5").IsDecimal(null).Status);
+            Assert.False(LORMEZA.Web.Parameter.Validate.Create("0").IsDecimal(null).Status);
+            Assert.True(LORMEZA.Web.Parameter.Validate.Create("first.last@mail.example.com").IsEmail(null).Status);
+        }
+
+        [Fact]
         public void IsInListAsksThePool()
         {
             TestEnv.Init();
