@@ -70,7 +70,11 @@ namespace Collections
             // The insert statement must return the new key as its scalar result; the entity gets
             // that Id before it joins the list, so lookups by Id find it.
             entity.Id = DBContext.ExecuteScalar(InsertSql, GetAddParameters(entity)).ToInt();
-            this.Add(entity);
+            // Every change of the shared list takes the same lock.
+            lock (obj)
+            {
+                this.Add(entity);
+            }
             return entity.Id;
         }
         #region 不允许
@@ -110,13 +114,16 @@ namespace Collections
         {
             // Only the first element with a matching Id is replaced; the database row is written
             // whether or not a match was found in memory.
-            for (int i = 0; i < this.Count; i++)
+            lock (obj)
             {
-                
-                if (this[i].Id == entity.Id )
+                for (int i = 0; i < this.Count; i++)
                 {
-                    this[i] = entity;
-                    break;
+                
+                    if (this[i].Id == entity.Id )
+                    {
+                        this[i] = entity;
+                        break;
+                    }
                 }
             }
             DBContext.ExecuteNonQuery(UpdateSql, GetUpdateParameters(entity));
@@ -132,8 +139,11 @@ namespace Collections
         {
             // If no element has this Id, Find returns default and Remove removes nothing, but the
             // delete still runs against the database.
-            T item = this.Find(t => t.Id == Id);
-            this.Remove(item);
+            lock (obj)
+            {
+                T item = this.Find(t => t.Id == Id);
+                this.Remove(item);
+            }
             DBContext.ExecuteNonQuery(DeleteSql, GetDeleteParameters(Id));
         }
         public void DeleteRange(List<T> l)
@@ -175,9 +185,14 @@ namespace Collections
         }
         public void ReLoad()
         {
-            // Clearing first means readers briefly see an empty list while the table reloads.
-            Clear();
-            GetList();
+            // The table is read into a new list first, and the shared list is refilled from it
+            // under the lock, so readers do not wait out the database with an empty list.
+            Base<T> fresh = new Base<T>();
+            lock (obj)
+            {
+                Clear();
+                base.AddRange(fresh);
+            }
         }
 
     }

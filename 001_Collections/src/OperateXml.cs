@@ -23,6 +23,8 @@ namespace Collections
         /// </summary>
         public static void BuildAll()
         {
+            // Starts from an empty document, so a second build or a build after LoadXml works.
+            xmldoc.RemoveAll();
             xmldoc.PreserveWhitespace = false;//自动删除空白文本
             XmlDeclaration xmldecl = xmldoc.CreateXmlDeclaration("1.0", "UTF-8", null);
             xmldoc.AppendChild(xmldecl);
@@ -72,6 +74,7 @@ namespace Collections
             {
                 z.Append("[" + reader.GetName(i) + "],");
             }
+            reader.Close();
             // Removes the trailing comma. A table with only one column leaves x, y and a empty,
             // and Remove(-1, 1) then throws.
             x.Remove(x.Length - 1, 1);

@@ -20,9 +20,8 @@ namespace LORMEZA.Data.DbHelper
        internal static IGeneratecodeable IGeneratecodeableBulider()
        {
            object dbprovider= System.Activator.CreateInstance(DbInfoConfig.AssemblyPath,DbInfoConfig.AssemblyPath + "." + DbInfoConfig.ClassName).Unwrap();
-           // CreateInstance throws when loading fails, so a null check here does not cover a
-           // provider without code generation support; the cast below then returns null.
-           if (dbprovider != null)
+           // A provider without code generation support is refused here, not handed on as null.
+           if (dbprovider is IGeneratecodeable)
            {
                return dbprovider as IGeneratecodeable;
            }

@@ -158,7 +158,11 @@ namespace SimpleWebHelper.Config
         /// <param name="e">Elapsed 事件的 ElapsedTime 值是计时器开始的时间。</param>
         protected void Timer_Elapsed(object sender, ElapsedEventArgs e)
         {
-            LoadConfig(true);
+            // Save and the reload take turns.
+            lock (lockobj)
+            {
+                LoadConfig(true);
+            }
         }
 
         /// <summary>
@@ -181,10 +185,10 @@ namespace SimpleWebHelper.Config
                 // tick.
                 if (_fileOldChange != time)
                 {
-                    _fileOldChange = time;
                     // The field is swapped in one assignment, so readers see either the old object
                     // or the new one, never a half-filled one.
                     _configInfo = GetInfo();
+                    _fileOldChange = time;
                 }
             }
             else
@@ -227,26 +231,30 @@ namespace SimpleWebHelper.Config
         /// </summary>
         internal void Save()
         {
-            FileStream fs = null;
-            try
+            lock (lockobj)
             {
-                // FileMode.Create truncates the file before writing, and the new write time makes
-                // the timer reload what was just saved.
-                fs = new FileStream(_configInfo.ConfigPath, FileMode.Create, FileAccess.Write, FileShare.ReadWrite);
-                XmlSerializer _XmlSerializer = new XmlSerializer(typeof(TConfigInfo));
-                _XmlSerializer.Serialize(fs, _configInfo);
-            }
-            catch (FileNotFoundException)
-            {
-                throw new ConfigFileNotFoundException(_configInfo.GetType().Name + "的配置文件路径" + _configInfo.ConfigPath + "不正确。");
-            }
-            catch (Exception ex)
-            {
-                throw ex;
-            }
-            finally
-            {
-                if (fs != null) fs.Close();
+                FileStream fs = null;
+                try
+                {
+                    // FileMode.Create truncates the file before writing; its new write time is kept
+                    // below, so the timer does not reload what was just saved.
+                    fs = new FileStream(_configInfo.ConfigPath, FileMode.Create, FileAccess.Write, FileShare.ReadWrite);
+                    XmlSerializer _XmlSerializer = new XmlSerializer(typeof(TConfigInfo));
+                    _XmlSerializer.Serialize(fs, _configInfo);
+                }
+                catch (FileNotFoundException)
+                {
+                    throw new ConfigFileNotFoundException(_configInfo.GetType().Name + "的配置文件路径" + _configInfo.ConfigPath + "不正确。");
+                }
+                catch (Exception ex)
+                {
+                    throw ex;
+                }
+                finally
+                {
+                    if (fs != null) fs.Close();
+                }
+                _fileOldChange = File.GetLastWriteTime(_configInfo.ConfigPath);
             }
         }
 

@@ -19,8 +19,8 @@ namespace SimpleWebHelper.Config
         {
             StringBuilder sb = new StringBuilder(configurl);
             // The builder is used only by the non-web branch; the web branch maps the untouched
-            // URL.
-            sb.Replace('~', ' ');
+            // URL. The leading "~/" is dropped so the path is relative to the base directory.
+            sb.Replace("~/", "");
             sb.Replace('/', '\\');
 
             HttpContext context = HttpContext.Current;
@@ -51,8 +51,10 @@ namespace SimpleWebHelper.Config
             string path = GetAbsolutePathByConfigUrl("~/LORMEZA.config");
             if (File.Exists(path))
             {
-                mainConfig = new XmlDocument();
-                mainConfig.Load(path);
+                // Loaded before it is shared, so another thread never reads a half-loaded file.
+                XmlDocument doc = new XmlDocument();
+                doc.Load(path);
+                mainConfig = doc;
             }
             else
             {

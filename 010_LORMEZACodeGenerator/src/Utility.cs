@@ -56,10 +56,12 @@ namespace LORMEZA.CodeGenerator
                 case "Boolean":
                     return "bool";
 
-                // Int64 and Int16 both map to "int", so a bigint value can exceed the generated
-                // field's range.
                 case "Int64":
+                    return "long";
+
                 case "Int16":
+                    return "short";
+
                 case "Int32":
                     return "int";
 

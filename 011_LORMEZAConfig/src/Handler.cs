@@ -52,8 +52,11 @@ namespace LORMEZA.Config
         protected void Timer_Elapsed(object sender, ElapsedEventArgs e)
         {
             // Runs on a thread-pool thread; if the file fails to parse, the exception comes out of
-            // the timer callback.
-            LoadConfig(true);
+            // the timer callback and the next tick tries again. Save and the reload take turns.
+            lock (lockobj)
+            {
+                LoadConfig(true);
+            }
         }
 
         protected void LoadConfig(bool checkTime)
@@ -65,8 +68,8 @@ namespace LORMEZA.Config
                 // reload replaces the whole instance.
                 if (_fileOldChange != fileChange)
                 {
-                    _fileOldChange = fileChange;
                     _configInfo = GetInfo();
+                    _fileOldChange = fileChange;
                 }
             }
             else
@@ -101,27 +104,31 @@ namespace LORMEZA.Config
 
         internal void Save()
         {
-            FileStream fs = null;
-            try
+            lock (lockobj)
             {
-                // FileMode.Create truncates the file, and the new write time makes the next timer
-                // tick reload what was just saved.
-                fs = new FileStream(_configInfo.ConfigPath, FileMode.Create, System.IO.FileAccess.Write, System.IO.FileShare.ReadWrite);
-                XmlSerializer xs = new XmlSerializer(typeof(TConfigInfo));
-                xs.Serialize(fs, this._configInfo);
-            }
-            catch (FileNotFoundException)
-            {
-                throw new FileNotFoundException(_configInfo.GetType().Name + "的配置文件路径" + _configInfo.ConfigPath + "不正确。");
-            }
-            catch (Exception ex)
-            {
-                throw ex;
-            }
-            finally
-            {
-                if (fs != null)
-                    fs.Close();
+                FileStream fs = null;
+                try
+                {
+                    // FileMode.Create truncates the file; its new write time is kept below, so the
+                    // timer does not reload what was just saved and the instance callers hold stays.
+                    fs = new FileStream(_configInfo.ConfigPath, FileMode.Create, System.IO.FileAccess.Write, System.IO.FileShare.ReadWrite);
+                    XmlSerializer xs = new XmlSerializer(typeof(TConfigInfo));
+                    xs.Serialize(fs, this._configInfo);
+                }
+                catch (FileNotFoundException)
+                {
+                    throw new FileNotFoundException(_configInfo.GetType().Name + "的配置文件路径" + _configInfo.ConfigPath + "不正确。");
+                }
+                catch (Exception ex)
+                {
+                    throw ex;
+                }
+                finally
+                {
+                    if (fs != null)
+                        fs.Close();
+                }
+                _fileOldChange = File.GetLastWriteTime(_configInfo.ConfigPath);
             }
         }
 

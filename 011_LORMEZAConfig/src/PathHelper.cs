@@ -49,8 +49,10 @@ namespace LORMEZA.Config
                 }
             }
 
-            mainConfig = new XmlDocument();
-            mainConfig.Load(mainConfigPath);
+            // Loaded before it is shared, so another thread never reads a half-loaded file.
+            XmlDocument doc = new XmlDocument();
+            doc.Load(mainConfigPath);
+            mainConfig = doc;
         }
 
         private static string GenerateBaseXml()

@@ -15,6 +15,11 @@ namespace BackEnd.Tests
             Assert.Contains("public string LastName", code);
             Assert.Contains("#region Properties", code);
             Assert.DoesNotContain("_Id", code);
+
+            LORMEZA.Data.DbHelper.DBProcessor.ExecuteNonQuery("CREATE TABLE IF NOT EXISTS [Stock] (Id INTEGER PRIMARY KEY, Amount BIGINT, Shelf SMALLINT)");
+            code = CodeGenerator.GetCodes()["Stock"];
+            Assert.Contains("private long _Amount;", code);
+            Assert.Contains("private short _Shelf;", code);
         }
     }
 }

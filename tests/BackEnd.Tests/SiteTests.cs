@@ -62,9 +62,8 @@ namespace BackEnd.Tests
         public void ListShowsTheGridAndAddsThenRedirects()
         {
             string ln = Unique();
-            Site.Reply response = Site.Post("List.aspx", "txt_fn=grace", "txt_ln=" + ln, "Button1=添加");
-            Assert.Equal(HttpStatusCode.Found, response.Status);
-            Assert.EndsWith("/List.aspx", response.Location);
+            string added = Site.Post("List.aspx", "txt_fn=grace", "txt_ln=" + ln, "Button1=添加").Body;
+            Assert.Contains("<script>alert('添加成功！');</script><script type=\"text/javascript\">window.location.href='List.aspx';</script>", added);
             Assert.Contains("<td>grace</td><td>" + ln + "</td>", Site.Get("List.aspx"));
             Site.WaitForId("grace", ln);
         }

@@ -70,7 +70,8 @@ namespace Demo
           hfd.Value = "-1";
         }
       }
-      JavaScript.GetJavaScriptMainBack(Request.UrlReferrer.ToString());
+      // A postback's referrer is this page; without one the page's own address is used.
+      JavaScript.GetJavaScriptMainBack(Request.UrlReferrer == null ? Request.RawUrl : Request.UrlReferrer.ToString());
     }
 
     /// <summary>

@@ -24,8 +24,9 @@ namespace Demo
     protected void Button1_Click(object sender, EventArgs e)
     {
       LORMEZA.Data.Accesser<Entity.Client>.Add(new Entity.Client() { FirstName = txt_fn.Text, LastName = txt_ln.Text });
-      Response.Write("<script>alert('添加成功！');");
-      Response.Redirect("List.aspx");
+      Response.Write("<script>alert('添加成功！');</script>");
+      // A script goes back to the list, after the alert; a redirect would drop the alert.
+      DotNet.Common.JavaScript.GetJavaScriptMainBack("List.aspx");
     }
   }
 }

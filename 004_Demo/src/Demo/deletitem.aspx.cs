@@ -12,7 +12,8 @@ namespace Demo
         protected void Page_Load(object sender, EventArgs e)
         {
             LORMEZA.Data.Accesser<Entity.Client>.Delete(int.Parse(Request.QueryString["id"]));
-            Response.Redirect(Request.UrlReferrer.ToString());
+            // Without a referrer (page opened directly) it goes to the client list.
+            Response.Redirect(Request.UrlReferrer == null ? "Default.aspx" : Request.UrlReferrer.ToString());
         }
     }
 }

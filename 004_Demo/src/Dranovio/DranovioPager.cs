@@ -75,7 +75,7 @@ namespace Dranovio
     /// </summary>
     public List<T> GetSource<T>() where T:class
     {
-      List<T> l = new List<T>(_source.ReturnSource.Count);
+      List<T> l = new List<T>(this.Source.ReturnSource.Count);
       this.Source.ReturnSource.ForEach(o => { T t = o as T; l.Add(t as T); });
       return l;
     }
