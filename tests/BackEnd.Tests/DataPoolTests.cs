@@ -34,13 +34,14 @@ namespace BackEnd.Tests
             Accesser<Client>.Add(client);
             Assert.NotEqual(-1, client.Id);
             Assert.Contains(client, Accesser<Client>.List);
-            TestEnv.WaitForFile(file, () => TestEnv.Read(file).Contains(client.LastName));
+            // The file holds each change when the call returns.
+            Assert.Contains(client.LastName, File.ReadAllText(file));
 
             client.FirstName = "augusta";
             Accesser<Client>.Update(client);
             // An Id that nothing holds changes nothing, in the pool or in the file.
             Accesser<Client>.Update(new Client("no", "one") { Id = 1 << 30 });
-            TestEnv.WaitForFile(file, () => TestEnv.Read(file).Contains("augusta"));
+            Assert.Contains("augusta", File.ReadAllText(file));
 
             // A new pool reads the entity back from the file.
             var reread = new Core<Client>(new XMLDataSourceProvider<Client>()).GetAllList().Find(c => c.Id == client.Id);
@@ -49,7 +50,7 @@ namespace BackEnd.Tests
 
             Accesser<Client>.Delete(client.Id);
             Assert.DoesNotContain(client, Accesser<Client>.List);
-            TestEnv.WaitForFile(file, () => !TestEnv.Read(file).Contains(client.LastName));
+            Assert.DoesNotContain(client.LastName, File.ReadAllText(file));
             Assert.Throws<Exception>(() => Accesser<Client>.Delete(client.Id));
         }
 
@@ -71,9 +72,7 @@ namespace BackEnd.Tests
             Accesser<Client>.DeleteRange(deleted);
 
             string expected = string.Join(",", Enumerable.Range(9000, 600).Except(deleted).Select(id => id + " changed"));
-            // Each look is a new start, until the provider's threads are done or time runs out.
-            TestEnv.WaitForFile(Path.Combine(TestEnv.Base, "App_Data", "xml_data", "Client.xml"),
-                () => TestEnv.InFreshStart((FreshPool fresh) => string.Join(",", fresh.Clients(9000))) == expected);
+            Assert.Equal(expected, TestEnv.InFreshStart((FreshPool fresh) => string.Join(",", fresh.Clients(9000))));
         }
 
         [Fact]
@@ -86,13 +85,13 @@ namespace BackEnd.Tests
             var ink = new Product("ink", 3f, false, "black", new DateTime(2021, 3, 4)) { Id = 2 };
 
             pool.AddRange(new List<Product> { pen, ink });
-            TestEnv.WaitForFile(file, () => Stored().Count == 2);
+            Assert.Equal(2, Stored().Count);
 
             pool.Update(new Product("pen", 2f, true, "red", pen.PDA) { Id = 1 });
-            TestEnv.WaitForFile(file, () => Stored().Exists(p => p.Id == 1 && p.Description == "red"));
+            Assert.Contains(Stored(), p => p.Id == 1 && p.Description == "red");
 
             pool.Delete(2);
-            TestEnv.WaitForFile(file, () => Stored().Count == 1);
+            Assert.Single(Stored());
             Assert.Equal(new DateTime(2020, 1, 2), Stored()[0].PDA);
 
             // A failure of the data source reaches the caller.
@@ -100,11 +99,10 @@ namespace BackEnd.Tests
             Assert.ThrowsAny<IOException>(() => pool.Add(ink));
         }
 
-        /// <summary>What a new pool reads from the file; empty while another thread writes it.</summary>
+        /// <summary>What a new pool reads from the file.</summary>
         private static List<Product> Stored()
         {
-            try { return new Core<Product>(new BinaryFileProvider<Product>()).GetAllList(); }
-            catch (Exception) { return new List<Product>(); }
+            return new Core<Product>(new BinaryFileProvider<Product>()).GetAllList();
         }
     }
 }

@@ -52,27 +52,6 @@ namespace BackEnd.Tests
             catch (IOException) { return ""; }
         }
 
-        /// <summary>
-        /// Waits until the pool's threads have left the file alone for a second, then checks it;
-        /// only the file's time and length are looked at before that, so no write is disturbed.
-        /// </summary>
-        public static void WaitForFile(string path, Func<bool> check)
-        {
-            string seen = "";
-            DateTime since = DateTime.Now;
-            WaitFor(() =>
-            {
-                var file = new FileInfo(path);
-                string now = file.Exists ? file.LastWriteTimeUtc.Ticks + " " + file.Length : "";
-                if (now != seen)
-                {
-                    seen = now;
-                    since = DateTime.Now;
-                }
-                return DateTime.Now - since > TimeSpan.FromSeconds(1) && check();
-            });
-        }
-
         public static void WaitFor(Func<bool> condition, int seconds = 20)
         {
             DateTime end = DateTime.Now.AddSeconds(seconds);
