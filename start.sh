@@ -1,23 +1,23 @@
 #!/usr/bin/env bash
-# Serves the Demo site (004_Demo/src/Demo) on http://127.0.0.1:$DEMO_PORT/ through nginx and
+# Serves the Demo site (Demo/src/Demo) on http://127.0.0.1:$DEMO_PORT/ through nginx and
 # fastcgi-mono-server4, in the foreground; Ctrl-C (or SIGTERM) stops both.
 # Settings: DEMO_PORT (default 8080), DEMO_FASTCGI_PORT (default DEMO_PORT+1).
 set -euo pipefail
 cd "$(dirname "$0")"
 port=${DEMO_PORT:-8080}
 fcgi=${DEMO_FASTCGI_PORT:-$((port + 1))}
-root=$PWD/004_Demo/src/Demo
+root=$PWD/Demo/src/Demo
 bash install.sh
 run=$(mktemp -d)
 
 # Build when the site's assemblies are missing or older than a source file.
-if [ ! -f "$root/bin/Demo.dll" ] || [ -n "$(find . -name '*.cs' -newer "$root/bin/Demo.dll" -not -path '*/obj/*' -not -path '*/Entity/*' -not -path './001_*' -print -quit)" ]; then
-  dotnet build 004_Demo/Demo.csproj -v q -nologo
+if [ ! -f "$root/bin/Demo.dll" ] || [ -n "$(find . -name '*.cs' -newer "$root/bin/Demo.dll" -not -path '*/obj/*' -not -path './Demo/src/Demo/Entity/*' -not -path './Collections/*' -print -quit)" ]; then
+  dotnet build Demo/Demo.csproj -v q -nologo
 fi
 
 # The database that Config/DbInfo.config names, with its schema, when it is missing.
 mkdir -p "$root/App_Data"
-[ -f "$root/App_Data/Demo.db" ] || sqlite3 "$root/App_Data/Demo.db" < 004_Demo/schema.sql
+[ -f "$root/App_Data/Demo.db" ] || sqlite3 "$root/App_Data/Demo.db" < Demo/schema.sql
 
 cat > "$run/nginx.conf" <<CONF
 worker_processes 1;

@@ -17,7 +17,7 @@ namespace BackEnd.Tests
     {
         public const string Url = "http://127.0.0.1:18080/";
         public static readonly string Root = FindRoot();
-        public static readonly string WebRoot = Path.Combine(Root, "004_Demo", "src", "Demo");
+        public static readonly string WebRoot = Path.Combine(Root, "Demo", "src", "Demo");
         public static readonly string ClientFile = Path.Combine(WebRoot, "App_Data", "xml_data", "Client.xml");
         private Process process;
 
