@@ -34,7 +34,7 @@ namespace LORMEZA.Config
 
         private static XmlDocument mainConfig;
 
-        private static void LoadMainCinfigFile()
+        private static void LoadMainConfigFile()
         {
             string mainConfigPath = GetAbsolutePathByConfigUrl("~/LORMEZA.config");
             if (!File.Exists(mainConfigPath))
@@ -70,7 +70,7 @@ namespace LORMEZA.Config
             // are not picked up.
             if (mainConfig == null)
             {
-                LoadMainCinfigFile();
+                LoadMainConfigFile();
             }
 
             // The name goes into the XPath as-is, so a name containing a single quote breaks the

@@ -69,7 +69,7 @@ namespace LORMEZA.Data.DbHelper.Provider
         /// Maps a DbType to the name of an OleDbType member as a string. DbType.Xml and any
         /// unlisted type map to "text".
         /// </summary>
-        private string DbTpyeToOledb(DbType dbType)
+        private string DbTypeToOleDb(DbType dbType)
         {
             string OleDbDbType = "";
             switch (dbType)

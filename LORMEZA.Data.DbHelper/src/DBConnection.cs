@@ -13,7 +13,7 @@ namespace LORMEZA.Data.DbHelper
         /// Each class that holds a provider builds its own instance when the class is first used,
         /// so a change to DbInfoConfig.DbProvider after that point is not seen here.
         /// </summary>
-        private static DBProvider dbhelp = ProviderFactory.DBProviderBulider();
+        private static DBProvider dbhelp = ProviderFactory.DBProviderBuilder();
         /// <summary>
         /// 创建一条连接
         /// </summary>
@@ -45,7 +45,7 @@ namespace LORMEZA.Data.DbHelper
         /// A separate provider instance from the one in DBConnection; the symbols come from
         /// whichever provider the configuration named when this class was first touched.
         /// </summary>
-        private static DBProvider dbhelp = ProviderFactory.DBProviderBulider();
+        private static DBProvider dbhelp = ProviderFactory.DBProviderBuilder();
         /// <summary>
         /// 参数分隔符
         /// </summary>

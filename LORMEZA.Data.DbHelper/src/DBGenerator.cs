@@ -13,7 +13,7 @@ namespace LORMEZA.Data.DbHelper
         /// Built from the same configured class as DBProvider; if that class does not implement
         /// IGeneratecodeable this field is null and every method below fails on first call.
         /// </summary>
-        private static IGeneratecodeable igca = ProviderFactory.IGeneratecodeableBulider();
+        private static IGeneratecodeable igca = ProviderFactory.IGeneratecodeableBuilder();
 
         /// <summary>
         /// 获取数据库里所有的表名

@@ -13,7 +13,7 @@ namespace LORMEZA.Data.DbHelper
         /// Parameters must come from the same configured provider that runs the commands, so they
         /// match its concrete parameter type.
         /// </summary>
-        private static DBProvider dbhelp = ProviderFactory.DBProviderBulider();
+        private static DBProvider dbhelp = ProviderFactory.DBProviderBuilder();
         /// <summary>
         /// 获取一个指定的参数类型，指定参数名，类型，大小，值
         /// </summary>

@@ -18,7 +18,7 @@ namespace LORMEZA.Data.DbHelper
         /// </summary>
         static DBProcessor()
         {
-            dbhelp = ProviderFactory.DBProviderBulider();
+            dbhelp = ProviderFactory.DBProviderBuilder();
 
             // The default connection string is copied here once, so overloads without a connection
             // string keep using this value even if DbInfoConfig.DbConnectString changes later.

@@ -8,7 +8,7 @@ namespace LORMEZA.Data.DbHelper
    internal  class ProviderFactory
     {
 
-       internal static DBProvider DBProviderBulider()
+       internal static DBProvider DBProviderBuilder()
        {
            // Loads AssemblyPath and builds the type named "AssemblyPath.ClassName", so the class
            // must sit in a namespace equal to the assembly name. A type that is not a DBProvider
@@ -17,7 +17,7 @@ namespace LORMEZA.Data.DbHelper
            
         }
 
-       internal static IGeneratecodeable IGeneratecodeableBulider()
+       internal static IGeneratecodeable IGeneratecodeableBuilder()
        {
            object dbprovider= System.Activator.CreateInstance(DbInfoConfig.AssemblyPath,DbInfoConfig.AssemblyPath + "." + DbInfoConfig.ClassName).Unwrap();
            // A provider without code generation support is refused here, not handed on as null.

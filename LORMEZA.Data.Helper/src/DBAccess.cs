@@ -111,7 +111,7 @@ namespace LORMEZA.Data.Helper
         static DBProvider dbhelp;
         static DBProcessor()
         {
-            dbhelp = ProviderFactory.DBProviderBulider();
+            dbhelp = ProviderFactory.DBProviderBuilder();
             // The default connection string is copied here once, when the type is initialised.
             // Every overload below without a connection or connection string argument uses this
             // copy. If provider creation returned null, this line throws, and DBProcessor stays
@@ -424,7 +424,7 @@ namespace LORMEZA.Data.Helper
         /// Parameters come from the same configured provider type as DBProcessor, so they match the
         /// commands it runs. This is still a separate instance.
         /// </summary>
-        static DBProvider dbhelp = ProviderFactory.DBProviderBulider();
+        static DBProvider dbhelp = ProviderFactory.DBProviderBuilder();
         /// <summary>
         /// 创建DbParameter实例,
         /// <para>(参数名, DbParameter.Value)</para>

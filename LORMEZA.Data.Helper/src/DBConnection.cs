@@ -12,7 +12,7 @@ namespace LORMEZA.Data.Helper
         /// Created on first use of DBConnection. If provider creation fails, this type cannot be
         /// initialised.
         /// </summary>
-        static DBProvider dbhelp = ProviderFactory .DBProviderBulider();
+        static DBProvider dbhelp = ProviderFactory .DBProviderBuilder();
 
         /// <summary>
         /// 根据连接字符串创建一个DbConnection对象

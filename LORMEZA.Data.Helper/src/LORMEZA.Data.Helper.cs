@@ -16,7 +16,7 @@ namespace LORMEZA.Data.Helper
         /// 创建DataBaseProvider
         /// </summary>
         /// <returns></returns>
-        internal static DBProvider DBProviderBulider()
+        internal static DBProvider DBProviderBuilder()
         {
             string assemblypath = DbInfoConfig.AssemblyPath;
             string classpath = assemblypath + "." + DbInfoConfig.ClassName;
@@ -32,7 +32,7 @@ namespace LORMEZA.Data.Helper
         /// Creates the IGeneratecodeable.
         /// </summary>
         /// <returns></returns>
-        internal static IGeneratecodeable IGeneratecodeableBulider()
+        internal static IGeneratecodeable IGeneratecodeableBuilder()
         {
             string assemblypath = DbInfoConfig.AssemblyPath;
             string classpath = assemblypath + "." + DbInfoConfig.ClassName;
@@ -57,7 +57,7 @@ namespace LORMEZA.Data.Helper
         /// exception surfaces as a TypeInitializationException, and every later call in the process
         /// fails the same way.
         /// </summary>
-        static IGeneratecodeable igca = ProviderFactory.IGeneratecodeableBulider();
+        static IGeneratecodeable igca = ProviderFactory.IGeneratecodeableBuilder();
 
         /// <summary>
         /// 获取数据库中所有的表AndView名称

@@ -46,7 +46,7 @@ namespace SimpleWebHelper.Config
             return GetAbsolutePathByConfigUrl(GetConfigPathByName(configName));
         }
 
-        private static void LoadMainCinfigFile()
+        private static void LoadMainConfigFile()
         {
             string path = GetAbsolutePathByConfigUrl("~/LORMEZA.config");
             if (File.Exists(path))
@@ -69,7 +69,7 @@ namespace SimpleWebHelper.Config
         {
             if (mainConfig == null)
             {
-                LoadMainCinfigFile();
+                LoadMainConfigFile();
             }
 
             // configName goes into the XPath unescaped, so it must contain no apostrophe; a name
