@@ -31,7 +31,7 @@ namespace LORMEZA.Data.DbHelper.Provider
         }
         public string ToDateTime(string format)
         {
-            if (o != null && o.ToString() != "") { DateTime tmp = Convert.ToDateTime(o); return tmp.ToString(format); }
+            if (o != null && o.ToString() != "") { return Convert.ToDateTime(o).ToString(format); }
             return System.DateTime.Now.ToString(format);
         }
         public byte ToByte()

@@ -76,7 +76,7 @@ namespace Dranovio
     public List<T> GetSource<T>() where T:class
     {
       List<T> l = new List<T>(this.Source.ReturnSource.Count);
-      this.Source.ReturnSource.ForEach(o => { T t = o as T; l.Add(t as T); });
+      this.Source.ReturnSource.ForEach(o => l.Add(o as T));
       return l;
     }
 
